@@ -251,8 +251,8 @@ namespace JaldaRia
 			if(bTimerState)
 				timer.Enabled = false;
 
-			const byte Getencerrors = (byte)'p';
-			byte[] bytesToSend = new byte[1] { Getencerrors };
+			const byte GetEncErrors = (byte)'p';
+			byte[] bytesToSend = new byte[1] { GetEncErrors };
 			m_serialPort.Write(bytesToSend, 0, 1);
 
 			a_iErrCount = m_serialPort.ReadByte();
@@ -273,8 +273,8 @@ namespace JaldaRia
 			if(bTimerState)
 				timer.Enabled = false;
 
-			const byte Getencinfo = (byte)'y';
-			byte[] bytesToSend = new byte[1] { Getencinfo };
+			const byte GetEncInfo = (byte)'y';
+			byte[] bytesToSend = new byte[1] { GetEncInfo };
 			int[] bytesReceived = new int[4];
 			m_serialPort.Write(bytesToSend, 0, 1);
 			bytesReceived[0] = m_serialPort.ReadByte();
@@ -300,8 +300,8 @@ namespace JaldaRia
 			if(bTimerState)
 				timer.Enabled = false;
 
-			const byte Getencres = (byte)'h';
-			byte[] bytesToSend = new byte[1] { Getencres };
+			const byte GetEncRes = (byte)'h';
+			byte[] bytesToSend = new byte[1] { GetEncRes };
 			int[] bytesReceived = new int[4];
 			m_serialPort.Write(bytesToSend, 0, 1);
 			bytesReceived[0] = m_serialPort.ReadByte();
@@ -324,16 +324,16 @@ namespace JaldaRia
 				return false;
 
 			// number required
-			int iAltRes;
-			if(!int.TryParse(a_sVal, out iAltRes))
+			int iRes;
+			if(!int.TryParse(a_sVal, out iRes))
 				return false;
 
 			// must be between 2 and 65535
-			if(iAltRes < 2 || iAltRes > 65535)
+			if(iRes < 2 || iRes > 65535)
 				return false;
 
 			// if we made it this far, resolution is valid
-			a_iVal = iAltRes;
+			a_iVal = iRes;
 			return true;
 		}
 
@@ -354,11 +354,11 @@ namespace JaldaRia
 				timer.Enabled = false;
 
 			// set the JalsaBex encuoder resolutions
-			const byte Setencres = (byte)'z';
+			const byte SetEncRes = (byte)'z';
 			byte[] bytesToSend = new byte[1 + (2 * sizeof(UInt16))];
 			int i = 0;
 
-			bytesToSend[i] = Setencres;
+			bytesToSend[i] = SetEncRes;
 			i += 1;
 
 			byte[] bytesAltRes = BitConverter.GetBytes((UInt16)m_iAltRes);
