@@ -371,10 +371,9 @@ namespace JaldaRia
 			bytesToSend[i + 1] = bytesAzRes[1];
 			i += 2;
 
-			m_serialPort.Write(bytesToSend, 0, 5);
+			m_serialPort.Write(bytesToSend, 0, bytesToSend.Length);
 
 			int iRetVal = m_serialPort.ReadByte();
-			string iSString = ((char)iRetVal).ToString();
 
 			if(bTimerState)
 				timer.Enabled = true;
