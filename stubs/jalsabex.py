@@ -38,8 +38,6 @@ def serve(a_fd, a_errors):
 		command = read_exactly(a_fd, 1)
 		if command == b"z":
 			alt_res, az_res = struct.unpack("<HH", read_exactly(a_fd, 4))
-			az_ticks %= az_res
-			alt_ticks %= alt_res
 			os.write(a_fd, b"z")
 		elif command == b"h":
 			os.write(a_fd, struct.pack("<HH", alt_res, az_res))
